@@ -41,13 +41,16 @@ namespace Galaxy3.Tests
             return output.ToString().Split(Environment.NewLine);
         }
 
+        static List<Match> Matches(Regex pattern, IEnumerable<string> lines) =>
+            lines.Select(l => pattern.Match(l)).Where(m => m.Success).ToList();
+
         static float Parse(string text) => float.Parse(text, CultureInfo.CurrentCulture);
 
         [Fact]
         public void RunListsObjectsMeanAndClassCounts()
         {
             string[] lines = Run();
-            var objects = lines.Select(l => ObjectLine.Match(l)).Where(m => m.Success).ToList();
+            var objects = Matches(ObjectLine, lines);
             Assert.Equal(130, lines.Count(l => l.StartsWith("Галактический объект")));
             Assert.Equal(130, objects.Count);
             var listed = new Dictionary<string, int>();
@@ -60,11 +63,11 @@ namespace Galaxy3.Tests
                 Assert.InRange(Parse(m.Groups[4].Value), 0f, 999.9f);
             }
 
-            Match mean = lines.Select(l => MeanLine.Match(l)).Single(m => m.Success);
+            Match mean = Assert.Single(Matches(MeanLine, lines));
             Assert.Equal(objects.Average(m => Parse(m.Groups[3].Value)), Parse(mean.Groups[1].Value), 0.01);
             Assert.Equal(objects.Average(m => Parse(m.Groups[4].Value)), Parse(mean.Groups[2].Value), 0.01);
 
-            var counts = lines.Select(l => CountLine.Match(l)).Where(m => m.Success).ToList();
+            var counts = Matches(CountLine, lines);
             Assert.Equal(Classes, counts.Select(m => m.Groups[1].Value));
             Assert.Equal(130, counts.Sum(m => int.Parse(m.Groups[2].Value)));
             foreach (Match m in counts)
@@ -82,7 +85,7 @@ namespace Galaxy3.Tests
             var seen = Classes.ToDictionary(c => c, c => 0);
             for (int run = 0; run < 100; run++)
             {
-                foreach (Match m in Run().Select(l => ObjectLine.Match(l)).Where(m => m.Success))
+                foreach (Match m in Matches(ObjectLine, Run()))
                 {
                     seen[m.Groups[2].Value]++;
                 }
