@@ -40,17 +40,14 @@ namespace Galaxy3
                 // lets the following ifs run in sequence without else and still assign exactly one
                 // class.
                 if ( 0 <= objects[i, C] && objects[i, C] < M) objects[i, C] = -16f; // класс М - красный карлик
-                // The lower bounds here are literals that repeat the previous threshold variable.
-                // If one threshold changes, the matching literal must change with it, or a gap or
-                // overlap appears.
-                if (30 <= objects[i, C] && objects[i, C] < K) objects[i, C] = -15f; // класс К - жёлтый карлик типа Солнца
-                if (50 <= objects[i, C] && objects[i, C] < G) objects[i, C] = -14f; // класс G - жёлтые и белые гиганты
-                if (65 <= objects[i, C] && objects[i, C] < F) objects[i, C] = -13f; // класс F - белые и голубоватые звёзды
-                if (75 <= objects[i, C] && objects[i, C] < A) objects[i, C] = -12f; // класс A - белые звезды, яркие
-                if (83 <= objects[i, C] && objects[i, C] < B) objects[i, C] = -11f; // класс B - голубоватые гиганты, яркие
-                if (89 <= objects[i, C] && objects[i, C] < O) objects[i, C] = -10f; // класс O - ярчайшие звёзды
-                if (93 <= objects[i, C] && objects[i, C] < Pulsar) objects[i, C] = -2f; // класс "Пульсар"
-                if (96 <= objects[i, C] && objects[i, C] < BlackHole) objects[i, C] = -1f; // класс "Чёрная дыра"
+                if (M <= objects[i, C] && objects[i, C] < K) objects[i, C] = -15f; // класс К - жёлтый карлик типа Солнца
+                if (K <= objects[i, C] && objects[i, C] < G) objects[i, C] = -14f; // класс G - жёлтые и белые гиганты
+                if (G <= objects[i, C] && objects[i, C] < F) objects[i, C] = -13f; // класс F - белые и голубоватые звёзды
+                if (F <= objects[i, C] && objects[i, C] < A) objects[i, C] = -12f; // класс A - белые звезды, яркие
+                if (A <= objects[i, C] && objects[i, C] < B) objects[i, C] = -11f; // класс B - голубоватые гиганты, яркие
+                if (B <= objects[i, C] && objects[i, C] < O) objects[i, C] = -10f; // класс O - ярчайшие звёзды
+                if (O <= objects[i, C] && objects[i, C] < Pulsar) objects[i, C] = -2f; // класс "Пульсар"
+                if (Pulsar <= objects[i, C] && objects[i, C] < BlackHole) objects[i, C] = -1f; // класс "Чёрная дыра"
             }
             // Цикл вывода.
             for (ushort i = 0; i < numberOfObjects; i++)
