@@ -87,7 +87,7 @@ namespace Galaxy3
                 if (objects[i, C] == -10f) numberOfOstars++;
                 if (objects[i, C] ==  -2f) numberOfPulsars++;
                 if (objects[i, C] ==  -1f) numberOfBlackHoles++;
-                            }
+            }
             // With numberOfObjects equal to zero this would give NaN instead of failing.
             middleOfX /= numberOfObjects;
             middleOfY /= numberOfObjects;
